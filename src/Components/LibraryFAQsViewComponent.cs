@@ -21,11 +21,11 @@ public class LibraryFAQsViewComponent : BaseModuleComponent {
     private readonly IFaQsRepository _faqRepository;
     private readonly TenantSettings _tenantSetting;
 
-    public LibraryFAQsViewComponent(IFaQsRepository fAQRepository, IServiceProvider serviceProvider, 
+    public LibraryFAQsViewComponent(IFaQsRepository faqRepository, IServiceProvider serviceProvider, 
                         IPluginCatalog pluginCatalog, IPortalSettingService portalSettingService,
                         TenantSettings tenantSetting)
         : base(serviceProvider, pluginCatalog, portalSettingService, tenantSetting) {
-        _faqRepository = fAQRepository;
+        _faqRepository = faqRepository;
         _tenantSetting = tenantSetting;
     }
 
